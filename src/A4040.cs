@@ -19,9 +19,9 @@ public class A4040 : AcknowledgeCardBase
 
   public void Implement()
   {
-    // Both conditions must hold: the first scene ID is 1 and action card 1000010 was played.
+    // Both conditions must hold: the scene ID starts with 1 and action card 1000010 was played.
     // SceneID needs at least one entry.
-    if (PlayerManager.Instance.presentPlayerData.SceneID[0] == 1 && CheckManager.Instance.ActionCard == "1000010")
+    if (PlayerManager.Instance.presentPlayerData.SceneID[0] == '1' && CheckManager.Instance.ActionCard == "1000010")
     {
       PlayerManager.Instance.AckResult[0].Add("4040");
       PlayerManager.Instance.FinalResultData.deltaSatisfaction += 5;

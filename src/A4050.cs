@@ -28,7 +28,7 @@ public class A4050 : AcknowledgeCardBase
 
   }
 
-  public void ImplementA4050()
+  public void Implement()
   {
 
   }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Unity.VisualScripting;
 using UnityEngine;
 
@@ -34,7 +35,9 @@ public class A4070 : AcknowledgeCardBase
     }
     else
     {
-      // CardDeckAdd must already exist here, because this branch does no null check.
+      // CardDeckAdd is null for a result from the table, so it is created first.
+      if (PlayerManager.Instance.FinalResultData.CardDeckAdd == null)
+        PlayerManager.Instance.FinalResultData.CardDeckAdd = new List<string>();
       PlayerManager.Instance.FinalResultData.CardDeckAdd.Add("1000051");
       PlayerManager.Instance.AckResult[3].Add("4070");
     }

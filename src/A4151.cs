@@ -18,7 +18,7 @@ public class A4151 : AcknowledgeCardBase
 
   }
 
-  public void Implement4151()
+  public void Implement()
   {
     // Reads the newest lastFiveRounds flag. When it is true, this trades 5 clarity for 5
     // immersion.

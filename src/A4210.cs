@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class A4210 : AcknowledgeCardBase
@@ -11,7 +12,9 @@ public class A4210 : AcknowledgeCardBase
   public void CreateCard()
   {
     PlayerManager.Instance.AckResult[5].Add("4210");
-    // CardDeckAdd must already exist, because there is no null check here.
+    // CardDeckAdd is null for a result from the table, so it is created first.
+    if (PlayerManager.Instance.FinalResultData.CardDeckAdd == null)
+      PlayerManager.Instance.FinalResultData.CardDeckAdd = new List<string>();
     PlayerManager.Instance.FinalResultData.CardDeckAdd.Add("1000070");
   }
   public void DeleteCard()

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 public class A4260 : AcknowledgeCardBase
@@ -37,7 +38,8 @@ public class A4260 : AcknowledgeCardBase
       // The maximum is exclusive, so IDs run from 1 to nums-1. A roll of 7 formats as "4070".
       int randomID = UnityEngine.Random.Range(1, nums);
       newID = "4" + randomID.ToString("D2") + "0";
-    } while (PlayerManager.Instance.presentPlayerData.ActionCardDeck.Contains(newID));
+      // An id with no card class, such as 4100 (the class is A4101), is drawn again.
+    } while (PlayerManager.Instance.presentPlayerData.ActionCardDeck.Contains(newID) || Type.GetType("A" + newID) == null);
     AcknowledgeCardManager.Instance.AddAcknowledge(newID);
     // Adds one acknowledgement card and logs it under slot 4.
     PlayerManager.Instance.AckResult[4].Add("4260");

@@ -473,6 +473,8 @@ public class Displayer : MonoBehaviour
 
     void AcknowledgeCardAdd(List<string> acknowledgeDeckAdd)
     {
+        if (acknowledgeDeckAdd == null)
+            return;
         foreach (var acknowledgeID in acknowledgeDeckAdd)
         {
             acknowledgeCardHolder.CardAdd(acknowledgeID);
@@ -492,6 +494,8 @@ public class Displayer : MonoBehaviour
     }
     void CardDeleteByResult(List<string> deleteDeck)
     {
+        if (deleteDeck == null)
+            return;
         foreach (var CardID in deleteDeck)
         {
             // Emotion IDs are skipped here because emotion holders change only through counts.
@@ -519,6 +523,8 @@ public class Displayer : MonoBehaviour
 
     void CardAddByResult(List<string> addDeck)
     {
+        if (addDeck == null)
+            return;
         foreach (var CardID in addDeck)
         {
             switch (CardID.IDToCardType())

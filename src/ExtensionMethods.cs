@@ -10,7 +10,7 @@ public static class ExtensionMethods
         return (value - from1) / (to1 - from1) * (to2 - from2) + from2;
     }
 
-    public static EmotionCardType IDToEmotion(string ID)
+    public static EmotionCardType IDToEmotion(this string ID)
     {
         // Only the exact strings 31 to 34 map to an emotion. Anything else gives None.
         if (ID == "31")
@@ -24,7 +24,7 @@ public static class ExtensionMethods
         return EmotionCardType.None;
     }
     
-    public static CardType IDToCardType(string ID)
+    public static CardType IDToCardType(this string ID)
     {
         // Only the first character is checked, so the ID must not be null or empty.
         if (ID[0] == '1')
@@ -38,7 +38,7 @@ public static class ExtensionMethods
         return CardType.None;
     }
 
-    public static CardData IDToCard(string cardID)
+    public static CardData IDToCard(this string cardID)
     {
         // Loads from a Resources folder and returns null when no asset has that name.
         return Resources.Load<CardData>("CardData/" + cardID);

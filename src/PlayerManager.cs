@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -113,7 +114,7 @@ AckResult为下一轮认知卡变更的信息[0]表示认知卡的获取[1]为�
             }
         }
         // Runs after the emotion cost and before the data is applied.
-        foreach(var acknowledgeID in presentPlayerData.AcknowledgeDeck){ //计算认知卡对此轮产生的影响
+        foreach(var acknowledgeID in presentPlayerData.AcknowledgeDeck.ToArray()){ //计算认知卡对此轮产生的影响
             AcknowledgeCardManager.Instance.AcknowledgeImpl(acknowledgeID);
         }
         ChangePlayerData(FinalResultData);

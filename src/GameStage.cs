@@ -1,0 +1,5 @@
+public enum GameStage
+{
+    WinScene,
+    LoseScene
+}
