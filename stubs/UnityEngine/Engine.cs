@@ -44,6 +44,7 @@ namespace UnityEngine
         {
             foreach (var component in live) component.destroyed = component.gameObject.destroyed = true;
             live.Clear(); pendingStart.Clear(); pendingDestroy.Clear();
+            loadPending = false;
             DOTween.KillAll();
             loaded = false;
             SceneBuilder();
