@@ -149,7 +149,7 @@ public class Host
             $"{SceneBuilder.PileNames[i]} {S.piles[i].CardCount}{(S.pileBacks[i].color.r < 1 ? " grey" : "")}{(TopCard(S.piles[i]) ? " [card]" : "")}")));
         s.AppendLine($"Slots: action {Slot(S.actionSlot)}   object {Slot(S.objectSlot)}   emotion {Slot(S.emotionSlot)}   Check {(S.checkButton.interactable ? "enabled" : "disabled")}");
         s.AppendLine("Acknowledgement: " + (S.acknowledgeHolder.acknowledgeCards.Count == 0 ? "none" : string.Join("   ", S.acknowledgeHolder.acknowledgeCards.Where(a => a).Select(a =>
-            $"{a.gameObject.name} scale {F(a.transform.localScale.x)} description {(a.transform.GetChild(0).GetComponent<Image>().color.a > 0 ? "shown" : "hidden")}"))));
+            $"{a.gameObject.name} scale {F(a.transform.localScale.x)} turned {a.transform.localEulerAngles.z} description and effect {(Shown(a, 0) && Shown(a, 1) ? "shown" : "hidden")}"))));
         s.AppendLine("  deck: " + string.Join(" ", PlayerManager.Instance.presentPlayerData.AcknowledgeDeck));
         var panel = S.review.GetComponent<CanvasGroup>();
         var rect = S.review.GetComponent<RectTransform>();
@@ -175,6 +175,8 @@ public class Host
         }
         return string.Join(", ", cards);
     }
+
+    static bool Shown(AcknowledgeCardBase card, int image) => card.transform.GetChild(image).GetComponent<Image>().color.a > 0;
 
     static string Slot(CheckSlot slot) => slot.cardIsChecking ? slot.cardIsChecking.cardData.cardId : "-";
 

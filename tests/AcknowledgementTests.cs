@@ -20,26 +20,26 @@ public class AcknowledgementTests
     public void GrantedCardIsHeldAndAppliesItsEffectEveryLaterCheck()
     {
         var play = new Play();
-        play.Do("drop 1000082 action", "drop 2101001 object", "drop 33 emotion");
+        play.Do("drop 1000010 action", "drop 2101001 object", "drop 33 emotion");
         Play.Roll(true);
         string screen = play.Do("check");
         Assert.Contains("5. 获得沉寂中 ", screen);
-        Assert.Contains("Acknowledgement: 4101 scale 1.00 description hidden", screen);
+        Assert.Contains("Acknowledgement: 4101 scale 1.00 turned 0 description and effect hidden", screen);
         Assert.Equal(new[] { "4101" }, Play.Player.AcknowledgeDeck);
         Assert.Equal(1, Play.Player.EmotionCardDeck.FearCardNum); // the card's own +1 on creation
 
         screen = play.Do("hover 4101");
-        Assert.Contains("4101 scale 1.15 description shown", screen);
+        Assert.Contains("4101 scale 1.15 turned 0 description and effect shown", screen);
         screen = play.Do("leave");
-        Assert.Contains("4101 scale 1.00 description hidden", screen);
+        Assert.Contains("4101 scale 1.00 turned 0 description and effect hidden", screen);
 
         PlayerData before = new PlayerData { Satisfaction = Play.Player.Satisfaction, ImmerseDegree = Play.Player.ImmerseDegree, EmotionCardDeck = Play.Player.EmotionCardDeck };
-        play.Do("drop 1000010 action", "drop 2101001 object", "check");
+        play.Do("drop 1000031 action", "drop 2101011 object", "check");
         ResultData row = PM.PastRoundResult.Last();
         Assert.Equal(before.Satisfaction + row.deltaSatisfaction - 3, Play.Player.Satisfaction);
         Assert.Equal(before.ImmerseDegree + row.deltaImmerseDegree + 3, Play.Player.ImmerseDegree);
         Assert.Equal(before.EmotionCardDeck.FearCardNum + row.EmotionCardChange.FearCardNum + 1, Play.Player.EmotionCardDeck.FearCardNum);
-        Assert.Equal(360, Play.Scene.acknowledgeHolder.acknowledgeCards[0].transform.localEulerAngles.z);
+        Assert.Contains("4101 scale 1.00 turned 360", play.Screen);
     }
 
     [Fact]

@@ -34,10 +34,10 @@ public class CheckTests
     public void SuccessfulRollGivesTheEmotionsRowAndUsesTheCard()
     {
         var play = new Play();
-        play.Do("drop 1000010 action", "drop 2101001 object", "drop 33 emotion");
+        play.Do("drop 1000010 action", "drop 2101001 object", "drop 32 emotion");
         Play.Roll(true);
         string screen = play.Do("check");
-        Assert.Equal("33", LastRow.ResultID.EmotionCard);
+        Assert.Equal("32", LastRow.ResultID.EmotionCard);
         Assert.Contains("Piles: calm 2 [card]   angry 1 [card]   confident 1 [card]", screen);
         Assert.Equal(new EmotionCardDeck { CalmCardNum = 2, AngryCardNum = 1, ConfidentCalmCardNum = 1, FearCardNum = 0 }, Play.Player.EmotionCardDeck);
     }

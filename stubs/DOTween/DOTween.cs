@@ -65,10 +65,15 @@ namespace DG.Tweening
 
         internal override void Apply()
         {
+            // As DOTween's safe mode: a step that throws is logged and the sequence goes on.
             foreach (var step in steps)
             {
                 if (step is Tween t) t.Complete();
-                else ((TweenCallback)step)();
+                else
+                {
+                    try { ((TweenCallback)step)(); }
+                    catch (Exception e) { Debug.LogException(e); }
+                }
             }
         }
     }
