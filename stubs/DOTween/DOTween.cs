@@ -107,12 +107,8 @@ namespace DG.Tweening
         public static T SetRelative<T>(this T t, bool isRelative) where T : Tween { t.isRelative = isRelative; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
         public static T Pause<T>(this T t) where T : Tween { t.isPaused = true; return t; }
-        public static T Play<T>(this T t) where T : Tween
-        {
-            t.isPaused = false;
-            if (!t.inSequence && !DOTween.pending.Contains(t)) DOTween.pending.Add(t);
-            return t;
-        }
+        /// <summary>A paused tween is still pending; it plays at the next frame.</summary>
+        public static T Play<T>(this T t) where T : Tween { t.isPaused = false; return t; }
     }
 
     public static class ShortcutExtensions
