@@ -30,9 +30,9 @@ public class A4020 : AcknowledgeCardBase
       PlayerManager.Instance.AckResult[0].Add("4020");
       PlayerManager.Instance.AckResult[1].Add("4020");
       PlayerManager.Instance.AckResult[2].Add("4020");
-      // The satisfaction gain drops by one per use on this instance: 6, 5, 4 and so on. Nothing
-      // here stops it from going below zero.
-      PlayerManager.Instance.FinalResultData.deltaSatisfaction += 6 - useTime;
+      // The satisfaction gain drops by one per use on this instance: 6, 5, 4 and so on, down to
+      // zero.
+      PlayerManager.Instance.FinalResultData.deltaSatisfaction += Mathf.Max(0, 6 - useTime);
       PlayerManager.Instance.FinalResultData.deltaClearDegree += 2;
       PlayerManager.Instance.FinalResultData.deltaImmerseDegree += 2;
       useTime++;

@@ -12,8 +12,7 @@ public class A4030 : AcknowledgeCardBase
   }
 
   /// <summary>
-  /// The action card is added only when CardDeckAdd is still null. If the list already exists,
-  /// nothing is added.
+  /// CardDeckAdd is created when it is still null, then the action card is added to it.
   /// </summary>
   public void CreateCard()
   {
@@ -21,8 +20,8 @@ public class A4030 : AcknowledgeCardBase
     if (PlayerManager.Instance.FinalResultData.CardDeckAdd == null)
     {
       PlayerManager.Instance.FinalResultData.CardDeckAdd = new List<string>() { };
-      PlayerManager.Instance.FinalResultData.CardDeckAdd.Add(AddActionCard);
     }
+    PlayerManager.Instance.FinalResultData.CardDeckAdd.Add(AddActionCard);
 
   }
   public void DeleteCard()

@@ -32,9 +32,10 @@ public class A4090 : AcknowledgeCardBase
       PlayerManager.Instance.FinalResultData.deltaSatisfaction += 5;
       PlayerManager.Instance.FinalResultData.deltaClearDegree += 5;
     }
-    foreach (string card in PlayerManager.Instance.presentPlayerData.AcknowledgeDeck)
+    // A copy, because DeleteAcknowledge removes from the deck during the loop.
+    foreach (string card in PlayerManager.Instance.presentPlayerData.AcknowledgeDeck.ToArray())
     {
-      if (card[3] == 1)
+      if (card[3] == '1')
       {
         PlayerManager.Instance.AckResult[4].Add("4090");
         AcknowledgeCardManager.Instance.DeleteAcknowledge(card);

@@ -18,7 +18,7 @@ public class A4110 : AcknowledgeCardBase
   }
 
   /// <summary>
-  /// Applies on every trigger with no condition: fear +1, satisfaction +3, immersion -3.
+  /// Applies on every trigger with no condition: fear +1, satisfaction -3, immersion +3.
   /// </summary>
   public void Implement()
   {
@@ -26,7 +26,7 @@ public class A4110 : AcknowledgeCardBase
     PlayerManager.Instance.AckResult[2].Add("4110");
     PlayerManager.Instance.AckResult[3].Add("4110");
     PlayerManager.Instance.FinalResultData.EmotionCardChange.FearCardNum++;
-    PlayerManager.Instance.FinalResultData.deltaSatisfaction += 3;
-    PlayerManager.Instance.FinalResultData.deltaImmerseDegree -= 3;
+    PlayerManager.Instance.FinalResultData.deltaSatisfaction -= 3;
+    PlayerManager.Instance.FinalResultData.deltaImmerseDegree += 3;
   }
 }

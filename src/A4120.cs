@@ -11,13 +11,13 @@ public class A4120 : AcknowledgeCardBase
 
   public void CreateCard()
   {
-    // Queues action card 2000021, but only when CardDeckAdd is still null.
+    // Queues card 2000021, creating CardDeckAdd when it is still null.
     PlayerManager.Instance.AckResult[6].Add("4120");
     if (PlayerManager.Instance.FinalResultData.CardDeckAdd == null)
     {
       PlayerManager.Instance.FinalResultData.CardDeckAdd = new List<string>() { };
-      PlayerManager.Instance.FinalResultData.CardDeckAdd.Add("2000021");
     }
+    PlayerManager.Instance.FinalResultData.CardDeckAdd.Add("2000021");
   }
   public void DeleteCard()
   {

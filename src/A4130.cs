@@ -11,14 +11,13 @@ public class A4130 : AcknowledgeCardBase
 
   public void CreateCard()
   {
-    // Queues card 2000011, but only when CardDeckAdd is still null. An existing list is left
-    // unchanged.
+    // Queues card 2000011, creating CardDeckAdd when it is still null.
     PlayerManager.Instance.AckResult[6].Add("4130");
     if (PlayerManager.Instance.FinalResultData.CardDeckAdd == null)
     {
       PlayerManager.Instance.FinalResultData.CardDeckAdd = new List<string>() { };
-      PlayerManager.Instance.FinalResultData.CardDeckAdd.Add("2000011");
     }
+    PlayerManager.Instance.FinalResultData.CardDeckAdd.Add("2000011");
   }
   public void DeleteCard()
   {

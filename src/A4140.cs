@@ -11,14 +11,13 @@ public class A4140 : AcknowledgeCardBase
 
   public void CreateCard()
   {
-    // Queues card 1000060, but only when CardDeckAdd is still null. An existing list is left
-    // unchanged.
+    // Queues card 1000060, creating CardDeckAdd when it is still null.
     PlayerManager.Instance.AckResult[5].Add("4140");
     if (PlayerManager.Instance.FinalResultData.CardDeckAdd == null)
     {
       PlayerManager.Instance.FinalResultData.CardDeckAdd = new List<string>() { };
-      PlayerManager.Instance.FinalResultData.CardDeckAdd.Add("1000060");
     }
+    PlayerManager.Instance.FinalResultData.CardDeckAdd.Add("1000060");
   }
   public void DeleteCard()
   {

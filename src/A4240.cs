@@ -19,15 +19,15 @@ public class A4240 : AcknowledgeCardBase
 
   public void Implement()
   {
-    // Reads this round's checked result. One or more angry cards gains a confident card and shifts
-    // 3 from immersion.
+    // Reads this round's checked result. One or more angry cards gains a confident card and costs
+    // 3 satisfaction and 3 immersion.
     if (CheckManager.Instance.FinalResult.EmotionCardChange.AngryCardNum >= 1)
     {
       PlayerManager.Instance.AckResult[0].Add("4240");
       PlayerManager.Instance.AckResult[2].Add("4240");
       PlayerManager.Instance.AckResult[3].Add("4240");
       PlayerManager.Instance.FinalResultData.EmotionCardChange.ConfidentCalmCardNum++;
-      PlayerManager.Instance.FinalResultData.deltaSatisfaction += 3;
+      PlayerManager.Instance.FinalResultData.deltaSatisfaction -= 3;
       PlayerManager.Instance.FinalResultData.deltaImmerseDegree -= 3;
     }
   }

@@ -39,7 +39,7 @@ public class A4260 : AcknowledgeCardBase
       int randomID = UnityEngine.Random.Range(1, nums);
       newID = "4" + randomID.ToString("D2") + "0";
       // An id with no card class, such as 4100 (the class is A4101), is drawn again.
-    } while (PlayerManager.Instance.presentPlayerData.ActionCardDeck.Contains(newID) || Type.GetType("A" + newID) == null);
+    } while (PlayerManager.Instance.presentPlayerData.AcknowledgeDeck.Contains(newID) || Type.GetType("A" + newID) == null);
     AcknowledgeCardManager.Instance.AddAcknowledge(newID);
     // Adds one acknowledgement card and logs it under slot 4.
     PlayerManager.Instance.AckResult[4].Add("4260");

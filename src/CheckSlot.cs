@@ -177,6 +177,7 @@ public class CheckSlot : MonoBehaviour,IDropHandler
         // Clears the field on whichever CheckSlot currently parents the card, which is this one
         // unless the card was moved elsewhere.
         card.transform.parent.GetComponent<CheckSlot>().cardIsChecking = null;
+        card.EndDragEvent.RemoveListener(EndDrag);
         // A fresh slot is created in the hand holder first, because the card's original slot was
         // destroyed when it was placed here.
         card.transform.SetParent(Instantiate(cardHolder.slotPrefab, cardHolder.transform).transform);
@@ -211,8 +212,8 @@ public class CheckSlot : MonoBehaviour,IDropHandler
                 break;
 
         }
-        // Cleared for every emotion value, including None, where the card stays parented here and
-        // keeps its EndDrag listener.
+        // Cleared for every emotion value, including None, where the card stays parented here.
+        cardIsChecking.EndDragEvent.RemoveListener(EndDrag);
         cardIsChecking = null;
     }
 

@@ -454,7 +454,7 @@ public class Displayer : MonoBehaviour
         }
         // A player with no rounds left wins only at 100 or more satisfaction. For example, 99
         // loses and 100 wins.
-        if (PlayerManager.Instance.presentPlayerData.Rounds <= 0 &&
+        else if (PlayerManager.Instance.presentPlayerData.Rounds <= 0 &&
                  PlayerManager.Instance.presentPlayerData.Satisfaction < 100)
         {
             EndTemp.instance.GameLose();
@@ -647,7 +647,6 @@ public class Displayer : MonoBehaviour
                 Tweener tween4PosSecond = DOTween.To((value) => { satisfactionImageNeg.fillAmount = value; },
                     satisfactionImageNeg.fillAmount,
                     PlayerManager.Instance.presentPlayerData.Satisfaction * -1 / 100f, 0.5f).SetEase(Ease.Linear);
-                sequence.Append(tween4PosFirst);
                 sequence.Append(tween4PosSecond);
             }
         }

@@ -36,11 +36,13 @@ public class EmotionCardHolder : CardHolder, UnityEngine.EventSystems.IDropHandl
         get => cardCount;
         set
         {
-            // Runs only on the change from 0 to at least 1. It brightens the back and builds a
-            // slot holding a fresh card with the listeners attached.
+            // Runs only on the change from 0 to at least 1. It brightens the back and replaces the
+            // grey slot with a slot holding a fresh card with the listeners attached.
             if (cardCount == 0 && value >= 1)
             {
                 backImage.color = new Color(1, 1, 1, 1);
+                if(slot)
+                    Destroy(slot);
                 slot = Instantiate(slotPrefab, transform);
                 GameObject cardGameObject = Instantiate(cardPrefab, slot.transform);
                 Card card = cardGameObject.GetComponent<Card>();
@@ -87,6 +89,7 @@ public class EmotionCardHolder : CardHolder, UnityEngine.EventSystems.IDropHandl
         slot = Instantiate(slotPrefab, transform);
         card.transform.SetParent(slot.transform);
         card.transform.localPosition = new Vector3(0, 0, 0);
+        card.isChecking = false;
         CardUncheck.Invoke(card.cardData);
         card.PointerEnterEvent.AddListener(CardPointerEnter);
         card.PointerExitEvent.AddListener(CardPointerExit);
@@ -157,10 +160,10 @@ public class EmotionCardHolder : CardHolder, UnityEngine.EventSystems.IDropHandl
         if (ExtensionMethods.IDToEmotion(card.cardData.cardId) != thisEmotionType)
             return;
         //针对合法卡牌的操作
-        CardUncheck.Invoke(card.cardData);
         //这里的转换可能相对啰嗦
         CheckSlot checkSlot = card.transform.parent.GetComponent<CheckSlot>();
-        // Clears the check slot before the card is moved back.
+        // Clears the check slot before the card is moved back; CardBackFromCheckSlot raises
+        // CardUncheck.
         checkSlot.cardIsChecking = null;
         CardBackFromCheckSlot(card);
         VolumeManager.instance.CardDown();

@@ -38,8 +38,8 @@ public class GameManager : MonoBehaviour
         LoadGame(0);
     }
     /// <summary>
-    /// Checked in order: immersion below 0 loses, then satisfaction below -100 loses. Past the
-    /// round limit, satisfaction of at least 100 wins and anything lower loses.
+    /// Checked in order: immersion below 0 loses, then satisfaction below -100 loses. With no
+    /// rounds left, satisfaction of at least 100 wins and anything lower loses.
     /// </summary>
     public void JudgeState(){       //判断游戏是否结束
         if (PlayerManager.Instance.presentPlayerData.ImmerseDegree < 0){
@@ -50,7 +50,7 @@ public class GameManager : MonoBehaviour
             EndGame(false);
             return;
         }
-        if (PlayerManager.Instance.presentPlayerData.Rounds > PlayerManager.Instance.MaxRound){
+        if (PlayerManager.Instance.presentPlayerData.Rounds <= 0){
             if(PlayerManager.Instance.presentPlayerData.Satisfaction < 100){
                 EndGame(false);
                 return;

@@ -49,7 +49,19 @@ AckResult为下一轮认知卡变更的信息[0]表示认知卡的获取[1]为�
     }
     
     public void Initialize(){
-        presentPlayerData = InitialPlayerData;
+        // A copy, so that play leaves the initial data as it was for the next Initialize.
+        presentPlayerData = new PlayerData
+        {
+            Rounds = InitialPlayerData.Rounds,
+            Satisfaction = InitialPlayerData.Satisfaction,
+            ClearDegree = InitialPlayerData.ClearDegree,
+            ImmerseDegree = InitialPlayerData.ImmerseDegree,
+            SceneID = InitialPlayerData.SceneID,
+            EmotionCardDeck = InitialPlayerData.EmotionCardDeck,
+            ActionCardDeck = new List<string>(InitialPlayerData.ActionCardDeck),
+            ObjectCardDeck = new List<string>(InitialPlayerData.ObjectCardDeck),
+            AcknowledgeDeck = new List<string>(InitialPlayerData.AcknowledgeDeck)
+        };
         MaxRound = InitialPlayerData.Rounds;
         ActionCardHolder.GameStart();
         ObjectCardHolder.GameStart();

@@ -71,7 +71,8 @@ public class ReaderManager : MonoBehaviour
 
                 if (info[14] != "")
                 {
-                    string[] cardIds = info[14].Split(',');
+                    // Commas split the line, so several ids in this cell are separated by '|'.
+                    string[] cardIds = info[14].Split('|');
                     resultData.AcknowledgeDeckAdd = new List<string>(cardIds);
                 }
                 if (info[15] != "")

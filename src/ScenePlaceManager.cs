@@ -89,6 +89,13 @@ public class ScenePlaceManager : MonoBehaviour
         // The first digit 1 to 4 becomes index 0 to 3, and a type with no scenes left is swapped
         // for another.
         sceneID = FindFinalSceneType(sceneID - 1);
+        // Every scene has been dealt: the player stays in this scene and keeps its cards.
+        if (remainScene[sceneID].Count == 0)
+        {
+            resultData.CardDeckDelete.Clear();
+            resultData.SceneIDChange = "000";
+            return resultData;
+        }
 
         int random = UnityEngine.Random.Range(0, remainScene[sceneID].Count);
         resultData.SceneIDChange = remainScene[sceneID][random].SceneID;

@@ -80,6 +80,25 @@ public class AcknowledgementTests
     }
 
     [Fact]
+    public void CardsThatCostSatisfaction()
+    {
+        var play = new Play();
+        Play.Player.AcknowledgeDeck.Add("4110");
+        play.Do("drop 1000010 action", "drop 2101001 object", "drop 31 emotion");
+        Play.Roll(true);
+        play.Do("check");
+        Assert.Equal((5 - 3, 50 + 3 + 3, 1), (Play.Player.Satisfaction, Play.Player.ImmerseDegree, Play.Player.EmotionCardDeck.FearCardNum));
+        // The fear card replaces the empty pile's grey card.
+        UnityEngine.Transform fear = Play.Scene.piles[3].transform;
+        Assert.Single(Enumerable.Range(0, fear.childCount), i => fear.GetChild(i).childCount > 0);
+
+        NewRound();
+        CheckManager.Instance.FinalResult.EmotionCardChange.AngryCardNum = 1;
+        Cards.AcknowledgeImpl("4240");
+        Assert.Equal((-3, -3, 1), (PM.FinalResultData.deltaSatisfaction, PM.FinalResultData.deltaImmerseDegree, PM.FinalResultData.EmotionCardChange.ConfidentCalmCardNum));
+    }
+
+    [Fact]
     public void ConditionsOnTheActionPlayed()
     {
         NewRound();
@@ -109,6 +128,10 @@ public class AcknowledgementTests
         Cards.AddAcknowledge("4070");
         Assert.Equal(new[] { "4060", "4080" }, Play.Player.AcknowledgeDeck);
         Assert.Equal(new[] { "4050", "4070" }, PM.AckResult[4]);
+        // The finished card removes the cards whose fourth digit is 1.
+        Play.Player.AcknowledgeDeck.AddRange(new[] { "4090", "4101", "4151" });
+        Cards.AcknowledgeImpl("4090");
+        Assert.Equal(new[] { "4060", "4080", "4090" }, Play.Player.AcknowledgeDeck);
     }
 
     [Fact]
@@ -136,16 +159,24 @@ public class AcknowledgementTests
         new A4210().CreateCard();
         new A4070().CreateCard();
         new A4030().CreateCard();
-        Assert.Equal(new[] { "1000070", "1000051" }, PM.FinalResultData.CardDeckAdd);
+        new A4120().CreateCard();
+        new A4130().CreateCard();
+        new A4140().CreateCard();
+        Assert.Equal(new[] { "1000070", "1000051", "1000041", "2000021", "2000011", "1000060" }, PM.FinalResultData.CardDeckAdd);
         PM.FinalResultData.CardDeckAdd = null;
         new A4030().CreateCard();
         Assert.Equal(new[] { "1000041" }, PM.FinalResultData.CardDeckAdd);
     }
 
     [Fact]
-    public void RandomCardIsAlwaysOneWithAClass()
+    public void RandomCardIsAlwaysOneWithAClassNotYetHeld()
     {
         NewRound();
+        var ids = typeof(AcknowledgeCardBase).Assembly.GetTypes().Select(t => t.Name).Where(n => n.StartsWith("A4") && n.EndsWith("0")).Select(n => n.Substring(1));
+        Play.Player.AcknowledgeDeck.AddRange(ids.Where(id => id != "4120"));
+        new A4260().AddRandomAck();
+        Assert.Equal("4120", Play.Player.AcknowledgeDeck.Last());
+        Play.Player.AcknowledgeDeck.Clear();
         for (int seed = 0; seed < 30; seed++)
         {
             UnityEngine.Random.InitState(seed);

@@ -104,13 +104,19 @@ public class CheckTests
     [Fact]
     public void TypeWithNoSceneLeftIsSwappedForOneWithScenes()
     {
-        new Play();
+        var play = new Play();
         ScenePlaceManager.Instance.remainScene[1].Clear();
         int type = ScenePlaceManager.Instance.FindFinalSceneType(1);
         Assert.NotEqual(1, type);
         Assert.NotEmpty(ScenePlaceManager.Instance.remainScene[type]);
         ScenePlaceManager.Instance.remainScene.ForEach(scenes => scenes.Clear());
         Assert.Equal(0, ScenePlaceManager.Instance.FindFinalSceneType(2));
+        // With every scene dealt, a result that changes scene keeps the player where they are.
+        play.Do("drop 1000020 action", "drop 2101002 object", "drop 31 emotion");
+        Play.Roll(true);
+        play.Do("check");
+        Assert.Equal(("101", 9), (Play.Player.SceneID, Play.Player.Rounds));
+        Assert.Contains("Object hand: 2101001 旧沙发", play.Screen);
     }
 
     [Fact]

@@ -59,6 +59,16 @@ public class EndTests
         Assert.Contains("End: black 1.00  " + LoseText, screen);
     }
 
+    [Fact]
+    public void StartingAgainBeginsFromTheInitialData()
+    {
+        var play = new Play();
+        play.Do("drop 1000010 action", "drop 2101001 object", "check");
+        GameManager.Instance.StartGame();
+        Assert.Equal((10, 0, 30), (Play.Player.Rounds, Play.Player.Satisfaction, Play.Player.ClearDegree));
+        Assert.Equal(new[] { "1000010", "1000020", "1000031", "1000082" }, Play.Player.ActionCardDeck);
+    }
+
     [Theory]
     [InlineData("restart")]
     [InlineData("reload")]

@@ -15,6 +15,14 @@ public class SlottingTests
         Assert.Contains("Piles: calm 2 [card]   angry 1 [card]   confident 1 [card]   fear 0 grey [card]", play.Screen);
         Assert.Contains("Slots: action -   object -   emotion -   Check disabled", play.Screen);
         Assert.DoesNotContain("ERROR", play.Screen);
+
+        // Several acknowledgement ids in one cell are split on '|'.
+        ReaderManager reader = ReaderManager.Instance;
+        reader.ResultCSV = new UnityEngine.TextAsset("header\n1,1000010,2101001,33,8,1,2,0,0,1,0,000,,,4030|4120,故事,名字");
+        reader.ResultDataList.Clear();
+        reader.LoadResultCSV();
+        Assert.Equal(new[] { "4030", "4120" }, reader.ResultDataList[0].AcknowledgeDeckAdd);
+        Assert.Equal("名字", reader.ResultDataList[0].ResultName);
     }
 
     [Fact]
@@ -79,7 +87,12 @@ public class SlottingTests
     {
         var play = new Play();
         play.Do("drop 1000010 action", "drop 2101001 object", "drop 31 emotion");
-        string screen = play.Do("drop 31 calm", "drop 2101001 hand", "drop 1000010 hand");
+        int unchecks = 0;
+        Play.Scene.piles[0].CardUncheck.AddListener(_ => unchecks++);
+        play.Do("drop 31 calm");
+        Assert.Equal(1, unchecks);
+        play.Do("drop 31 calm"); // a pile card dropped on its own pile stays there
+        string screen = play.Do("drop 2101001 hand", "drop 1000010 hand");
         Assert.Contains("Display: [] \n", screen);
         Assert.Contains("Slots: action -   object -   emotion -   Check disabled", screen);
         Assert.Contains("Piles: calm 2 [card]", screen);

@@ -39,6 +39,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static int Abs(int value) => Math.Abs(value);
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 
     public static class Time
