@@ -19,7 +19,7 @@ public class A4030 : AcknowledgeCardBase
     PlayerManager.Instance.AckResult[3].Add("4030");
     if (PlayerManager.Instance.FinalResultData.CardDeckAdd == null)
     {
-      PlayerManager.Instance.FinalResultData.CardDeckAdd = new List<string>() { };
+      PlayerManager.Instance.FinalResultData.CardDeckAdd = new List<string>();
     }
     PlayerManager.Instance.FinalResultData.CardDeckAdd.Add(AddActionCard);
 

@@ -126,8 +126,7 @@ public class CheckManager : MonoBehaviour
             }
             else{
                 Debug.Log("可能的事件数量非四件，而是" + EventManager.Instance.PossibleResult.Count.ToString());
-                foreach (var re in EventManager.Instance.PossibleResult){
-                    ResultData r = re;
+                foreach (var r in EventManager.Instance.PossibleResult){
                     Debug.Log(r.ResultID.ActionCard + "," + r.ResultID.ObjectCard + "," + r.ResultID.EmotionCard);
                 }
             }

@@ -63,16 +63,16 @@ public class CheckSlot : MonoBehaviour,IDropHandler
                 if (!IsEmpty())
                 {
                     cardIsChecking.transform.SetParent(tSlot);
-                    cardIsChecking.transform.localPosition = new Vector3(0,0,0);
+                    cardIsChecking.transform.localPosition = Vector3.zero;
                     // The old card is moved into the new card's holder slot before the new card
                     // leaves it, so the holder slot is reused and is not destroyed in this branch.
                     holder.CardBackFromCheckSlot(cardIsChecking);
-                    cardIsChecking.GetComponent<Card>().isChecking = false;
+                    cardIsChecking.isChecking = false;
                     cardIsChecking.EndDragEvent.RemoveListener(EndDrag);
                     holder.CardMoveToCheckSlot(card);
                     card.transform.SetParent(this.transform);
                     card.EndDragEvent.AddListener(EndDrag);
-                    card.GetComponent<Card>().isChecking = true;
+                    card.isChecking = true;
                    cardIsChecking = card;
                 }
                 else
@@ -80,7 +80,7 @@ public class CheckSlot : MonoBehaviour,IDropHandler
                     holder.CardMoveToCheckSlot(card);
                     card.transform.SetParent(this.transform);
                     card.EndDragEvent.AddListener(EndDrag);
-                    card.GetComponent<Card>().isChecking = true;
+                    card.isChecking = true;
                     cardIsChecking = card;
                     Destroy(tSlot.gameObject);
                 }
@@ -91,14 +91,14 @@ public class CheckSlot : MonoBehaviour,IDropHandler
                 if (!IsEmpty())
                 {
                     cardIsChecking.transform.SetParent(tSlot);
-                    cardIsChecking.transform.localPosition = new Vector3(0,0,0);
+                    cardIsChecking.transform.localPosition = Vector3.zero;
                     holder.CardBackFromCheckSlot(cardIsChecking);
-                    cardIsChecking.GetComponent<Card>().isChecking = false;
+                    cardIsChecking.isChecking = false;
                     cardIsChecking.EndDragEvent.RemoveListener(EndDrag);
                     holder.CardMoveToCheckSlot(card);
                     card.transform.SetParent(this.transform);
                     card.EndDragEvent.AddListener(EndDrag);
-                    card.GetComponent<Card>().isChecking = true;
+                    card.isChecking = true;
                    cardIsChecking = card;
                 }
                 else
@@ -106,7 +106,7 @@ public class CheckSlot : MonoBehaviour,IDropHandler
                     holder.CardMoveToCheckSlot(card);
                     card.transform.SetParent(this.transform);
                     card.EndDragEvent.AddListener(EndDrag);
-                    card.GetComponent<Card>().isChecking = true;
+                    card.isChecking = true;
                     cardIsChecking = card;
                     Destroy(tSlot.gameObject);
                 }
@@ -127,22 +127,22 @@ public class CheckSlot : MonoBehaviour,IDropHandler
                             break;
                         case EmotionCardType.Calm:
                             calmCardDeck.GetComponent<EmotionCardHolder>().CardBackFromCheckSlot(cardIsChecking);
-                            cardIsChecking.GetComponent<Card>().isChecking = false;
+                            cardIsChecking.isChecking = false;
                             cardIsChecking.EndDragEvent.RemoveListener(EndDrag);
                             break;
                         case EmotionCardType.Confident:
                             confidentCardDeck.GetComponent<EmotionCardHolder>().CardBackFromCheckSlot(cardIsChecking);
-                            cardIsChecking.GetComponent<Card>().isChecking = false;
+                            cardIsChecking.isChecking = false;
                             cardIsChecking.EndDragEvent.RemoveListener(EndDrag);
                             break;
                         case EmotionCardType.Angry:
                             angryCardDeck.GetComponent<EmotionCardHolder>().CardBackFromCheckSlot(cardIsChecking);
-                            cardIsChecking.GetComponent<Card>().isChecking = false;
+                            cardIsChecking.isChecking = false;
                             cardIsChecking.EndDragEvent.RemoveListener(EndDrag);
                             break;
                         case EmotionCardType.Fear:
                             fearCardDeck.GetComponent<EmotionCardHolder>().CardBackFromCheckSlot(cardIsChecking);
-                            cardIsChecking.GetComponent<Card>().isChecking = false;
+                            cardIsChecking.isChecking = false;
                             cardIsChecking.EndDragEvent.RemoveListener(EndDrag);
                             break;
                     }
@@ -150,7 +150,7 @@ public class CheckSlot : MonoBehaviour,IDropHandler
                 holder.CardMoveToCheckSlot(card);
                 card.transform.SetParent(this.transform);
                 card.EndDragEvent.AddListener(EndDrag);
-                card.GetComponent<Card>().isChecking = true;
+                card.isChecking = true;
                 cardIsChecking = card;
                 // The emotion path always destroys the source slot, even after a swap, because the
                 // displaced card goes to its own emotion deck rather than into this slot.

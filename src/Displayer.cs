@@ -707,7 +707,6 @@ public class Displayer : MonoBehaviour
 
     public Tweener ResultDrop()
     {
-        Vector3 oldPos = selectCursorRect.position;
         // Each drop moves the cursor 40 units down relative to its current position, over 0.25 s.
         return selectCursorRect.DOMove(new Vector3(0, -40, 0), 0.25f).SetRelative(true).SetEase(Ease.OutBounce);
     }

@@ -40,13 +40,13 @@ public class EmotionCardHolder : CardHolder, UnityEngine.EventSystems.IDropHandl
             // grey slot with a slot holding a fresh card with the listeners attached.
             if (cardCount == 0 && value >= 1)
             {
-                backImage.color = new Color(1, 1, 1, 1);
+                backImage.color = Color.white;
                 if(slot)
                     Destroy(slot);
                 slot = Instantiate(slotPrefab, transform);
                 GameObject cardGameObject = Instantiate(cardPrefab, slot.transform);
                 Card card = cardGameObject.GetComponent<Card>();
-                cardGameObject.transform.localPosition = new Vector3(0,0,0);
+                cardGameObject.transform.localPosition = Vector3.zero;
                 card.PointerEnterEvent.AddListener(CardPointerEnter);
                 card.PointerExitEvent.AddListener(CardPointerExit);
                 card.BeginDragEvent.AddListener(BeginDrag);
@@ -62,7 +62,7 @@ public class EmotionCardHolder : CardHolder, UnityEngine.EventSystems.IDropHandl
                     Destroy(slot);
                 slot = Instantiate(slotPrefab, transform);
                 GameObject cardGameObject = Instantiate(cardPrefab, slot.transform);
-                cardGameObject.transform.localPosition = new Vector3(0, 0, 0);
+                cardGameObject.transform.localPosition = Vector3.zero;
                 Card card = cardGameObject.GetComponent<Card>();
                 card.PointerEnterEvent.AddListener(CardPointerEnter);
                 card.PointerExitEvent.AddListener(CardPointerExit);
@@ -88,7 +88,7 @@ public class EmotionCardHolder : CardHolder, UnityEngine.EventSystems.IDropHandl
     {
         slot = Instantiate(slotPrefab, transform);
         card.transform.SetParent(slot.transform);
-        card.transform.localPosition = new Vector3(0, 0, 0);
+        card.transform.localPosition = Vector3.zero;
         card.isChecking = false;
         CardUncheck.Invoke(card.cardData);
         card.PointerEnterEvent.AddListener(CardPointerEnter);
@@ -173,7 +173,7 @@ public class EmotionCardHolder : CardHolder, UnityEngine.EventSystems.IDropHandl
         cardCountText.text = CardCount.ToString();
         // This only brightens the back. Greying happens in the CardCount setter at zero.
         if(CardCount > 0)
-            backImage.color = new Color(1, 1, 1, 1);
+            backImage.color = Color.white;
     }
 
     public override void GameStart()

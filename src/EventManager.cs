@@ -30,8 +30,7 @@ public class EventManager : MonoBehaviour
     /// value and is reported with false.
     /// </summary>
     public void EM_FindOneEvent(string EmotionCard){  
-        foreach(var item in PossibleResult){
-            ResultData result = item;
+        foreach(var result in PossibleResult){
             if(result.ResultID.EmotionCard == EmotionCard){
                 OneResult = result;
                 if (ExtensionMethods.IDToEmotionCardNum(result.ResultID.EmotionCard) != 0){
@@ -54,8 +53,7 @@ public class EventManager : MonoBehaviour
     /// </summary>
     public void EM_FindPossibleEvent(string ActionCard, string ObjectCard){
         PossibleResult = new List<ResultData>(); //过滤后的可能事件
-        foreach(var item in ReaderManager.Instance.ResultDataList){
-            ResultData result = item;
+        foreach(var result in ReaderManager.Instance.ResultDataList){
             if (ActionCard[ActionCard.Length - 1] == '1'){
                 if (result.ResultID.ActionCard == ActionCard){
                     // Tag events store the object id as six zeros plus the tag digit, so any
@@ -95,8 +93,7 @@ public class EventManager : MonoBehaviour
     /// </summary>
     public void EM_FindPossibleCard(string ActionCard, string ObjectCard){ //找出所有可能的物件卡
         PossibleCardID = new List<string>(); //过滤后的可能物件卡
-        foreach(var item in ReaderManager.Instance.ResultDataList){
-            ResultData result = item;
+        foreach(var result in ReaderManager.Instance.ResultDataList){
             if(ActionCard != "0000000" && ObjectCard == "0000000"){
                 if (ActionCard[ActionCard.Length - 1] == '1'){
                     if (result.ResultID.ActionCard == ActionCard){
@@ -183,6 +180,6 @@ public class EventManager : MonoBehaviour
     /// Exact string match on the action id followed by the object id.
     /// </summary>
     public bool isUsed(string ActObj){ //避免重复发生事件
-        return usedDic.Contains(ActObj) ? true : false;
+        return usedDic.Contains(ActObj);
     }
 }

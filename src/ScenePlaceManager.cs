@@ -49,7 +49,7 @@ public class ScenePlaceManager : MonoBehaviour
     public List<Sprite> FindBg(string SceneID)
     {
         List<Sprite> bg = new List<Sprite>();
-        List<Sprite> box = new List<Sprite>();
+        List<Sprite> box;
         SceneBackground.TryGetValue(SceneID, out box);
         foreach (var item in box)
         {
@@ -210,7 +210,6 @@ public class ScenePlaceManager : MonoBehaviour
         remainScene.Add(new List<SceneData>());
         remainScene.Add(new List<SceneData>());
 
-        List<SceneData> sceneDataList = new List<SceneData>();
         for (int i = 0; i < PresentSceneNum; i++)
         {
             SceneData sceneData = new SceneData();
@@ -221,7 +220,6 @@ public class ScenePlaceManager : MonoBehaviour
             remainScene[0].Add(sceneData);
             ReaderManager.Instance.SceneDataList.Add(sceneData);
         }
-        sceneDataList.Clear();
         for (int i = 0; i < PastSceneNum; i++)
         {
             SceneData sceneData = new SceneData();
@@ -230,7 +228,6 @@ public class ScenePlaceManager : MonoBehaviour
             remainScene[1].Add(sceneData);
             ReaderManager.Instance.SceneDataList.Add(sceneData);
         }
-        sceneDataList.Clear();
         for (int i = 0; i < FantasySceneNum; i++)
         {
             SceneData sceneData = new SceneData();
@@ -239,7 +236,6 @@ public class ScenePlaceManager : MonoBehaviour
             remainScene[2].Add(sceneData);
             ReaderManager.Instance.SceneDataList.Add(sceneData);
         }
-        sceneDataList.Clear();
         for (int i = 0; i < TerrorSceneNum; i++)
         {
             SceneData sceneData = new SceneData();
