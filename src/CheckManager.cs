@@ -117,11 +117,11 @@ public class CheckManager : MonoBehaviour
     public void CM_FindFinalResult(){
         if (EmotionCard == "00"){
             // Unity's int Range excludes the max, so this gives 1 to 4, one per candidate.
-            int ramdomResult = UnityEngine.Random.Range(1,5);
+            int randomResult = UnityEngine.Random.Range(1,5);
             // A random pick happens only with exactly four candidates; otherwise FinalResult keeps
             // its value and the candidates are only logged.
             if ( EventManager.Instance.PossibleResult.Count == 4){
-                FinalResult = EventManager.Instance.PossibleResult[ramdomResult - 1];
+                FinalResult = EventManager.Instance.PossibleResult[randomResult - 1];
                 PlayerManager.Instance.RandomResult = true;
             }
             else{
@@ -155,8 +155,8 @@ public class CheckManager : MonoBehaviour
                 }
             }
             // Gives 1 to 3, so an index of 0 to 2 into the remaining results.
-            int ramdomResult = UnityEngine.Random.Range(1,4);
-            FinalResult = EventManager.Instance.PossibleResult[ramdomResult - 1];
+            int randomResult = UnityEngine.Random.Range(1,4);
+            FinalResult = EventManager.Instance.PossibleResult[randomResult - 1];
             PlayerManager.Instance.RandomResult = true;
         }
     }  

@@ -577,25 +577,25 @@ public class Displayer : MonoBehaviour
               "惧" +
               (resultData.EmotionCardChange.FearCardNum > 0 ? "+" : "-") +
               Mathf.Abs(resultData.EmotionCardChange.FearCardNum);
-        string acknLedgeS;
+        string acknowledgeS;
         // A null list yields an empty fifth line. Each ID adds a name and a trailing space.
         if (resultData.AcknowledgeDeckAdd == null)
         {
-            acknLedgeS = "";
+            acknowledgeS = "";
         }
         else
         {
-            acknLedgeS = "";
-            foreach (string acknLedgeID in resultData.AcknowledgeDeckAdd)
+            acknowledgeS = "";
+            foreach (string acknowledgeID in resultData.AcknowledgeDeckAdd)
             {
-                acknLedgeS += "获" + "得" + acknLedgeID.IDToCard().cardName + " ";
+                acknowledgeS += "获" + "得" + acknowledgeID.IDToCard().cardName + " ";
             }
         }
         
         // There are always five lines. The first three are fixed labels, and their change is shown
         // only by the matching images. Line four lists the emotion changes and line five lists
         // acknowledge gains.
-        effectDescription = new[] { "满" + "意" + "感", "清" + "晰" + "程" + "度", "入" + "梦" + "值", calmS + angryS + confidentS + fearS, acknLedgeS };
+        effectDescription = new[] { "满" + "意" + "感", "清" + "晰" + "程" + "度", "入" + "梦" + "值", calmS + angryS + confidentS + fearS, acknowledgeS };
         // NumScopeToDegree must return a valid index into degreeImages for every delta.
         effectImage = new[]
             {

@@ -186,8 +186,8 @@ AckResult为下一轮认知卡变更的信息[0]表示认知卡的获取[1]为�
             }
         }
         if (resultData.AcknowledgeDeckAdd != null){
-            foreach (var acknowlegeID in resultData.AcknowledgeDeckAdd){
-                AcknowledgeCardManager.Instance.AddAcknowledge(acknowlegeID);
+            foreach (var acknowledgeID in resultData.AcknowledgeDeckAdd){
+                AcknowledgeCardManager.Instance.AddAcknowledge(acknowledgeID);
             }
         }
     }
